@@ -1,0 +1,10 @@
+namespace Teacher.Web.Admin.Account
+{
+    public partial class AddRoleGroup
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtRoleGroupName;
+        protected global::System.Web.UI.WebControls.Button btnAdd;
+    }
+}

@@ -1,0 +1,13 @@
+namespace school.Web.Admin
+{
+    public partial class AuditFee
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.TextBox txtTicketNum;
+
+        protected global::System.Web.UI.WebControls.Button btnAdd;
+    }
+}

@@ -1,0 +1,8 @@
+namespace school.Web.Admin
+{
+    public partial class left
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
