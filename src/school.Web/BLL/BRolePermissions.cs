@@ -1,0 +1,38 @@
+using System.Data;
+using LTP.Accounts.Construction;
+using Model;
+
+namespace BLL
+{
+    /// <summary>
+    /// 业务逻辑类 BRolePermissions （Lz_RolePermissions）
+    /// </summary>
+    public class BRolePermissions
+    {
+        private readonly TableCommand table = new TableCommand("Lz_RolePermissions", "RoleID");
+
+        /// <summary>
+        /// 增加一条数据，返回新的编号
+        /// </summary>
+        public int Add(MRolePermissions model)
+        {
+            return table.Add(model);
+        }
+
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        public bool Delete(int RoleID)
+        {
+            return table.Delete(RoleID);
+        }
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public DataSet GetList(string strWhere)
+        {
+            return table.GetList(strWhere);
+        }
+    }
+}

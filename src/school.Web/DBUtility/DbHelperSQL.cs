@@ -1,0 +1,58 @@
+using System;
+using System.Configuration;
+using System.Data;
+using Npgsql;
+
+namespace LTP.Accounts
+{
+    /// <summary>
+    /// 数据访问基础类（PostgreSQL，连接串取自Web.config的ConnectionString）
+    /// </summary>
+    public abstract class DbHelperSQL
+    {
+        public static string connectionString = ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString;
+
+        /// <summary>
+        /// 执行SQL语句，返回影响的记录数
+        /// </summary>
+        public static int ExecuteSql(string SQLString, params NpgsqlParameter[] cmdParms)
+        {
+            using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
+            using (NpgsqlCommand cmd = new NpgsqlCommand(SQLString, connection))
+            {
+                cmd.Parameters.AddRange(cmdParms);
+                connection.Open();
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// 执行一条计算查询结果语句，返回查询结果（object）
+        /// </summary>
+        public static object GetSingle(string SQLString, params NpgsqlParameter[] cmdParms)
+        {
+            using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
+            using (NpgsqlCommand cmd = new NpgsqlCommand(SQLString, connection))
+            {
+                cmd.Parameters.AddRange(cmdParms);
+                connection.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// 执行查询语句，返回DataSet
+        /// </summary>
+        public static DataSet Query(string SQLString, params NpgsqlParameter[] cmdParms)
+        {
+            using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
+            using (NpgsqlCommand cmd = new NpgsqlCommand(SQLString, connection))
+            {
+                cmd.Parameters.AddRange(cmdParms);
+                DataSet ds = new DataSet();
+                new NpgsqlDataAdapter(cmd).Fill(ds);
+                return ds;
+            }
+        }
+    }
+}

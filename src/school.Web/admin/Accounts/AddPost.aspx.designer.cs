@@ -1,0 +1,7 @@
+namespace CYVIVIA.admin
+{
+    public partial class AddPost
+    {
+        protected global::System.Web.UI.WebControls.TextBox txtDescriptions;
+    }
+}

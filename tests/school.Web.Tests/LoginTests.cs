@@ -1,0 +1,97 @@
+using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace school.Web.Tests
+{
+    public class LoginTests
+    {
+        [Fact]
+        public void CaptchaIsAFourDigitImageKeptInTheSession()
+        {
+            var client = new WebFormsClient();
+            client.Get("login.aspx");
+            Assert.Contains("src=\"CheckCode.aspx\"", client.Html);
+            client.Get("CheckCode.aspx");
+            Assert.Equal("image/png", client.Response.Content.Headers.ContentType.MediaType);
+            Assert.Matches("^[0-9]{4}$", client.ReadCaptcha());
+        }
+
+        [Fact]
+        public void SeededTeacherLogsInToTheAdminFrame()
+        {
+            var client = WebFormsClient.LoggedIn();
+            Assert.Contains("src=\"top.aspx\"", client.Html);
+            Assert.Contains("src=\"left.aspx\"", client.Html);
+            Assert.Contains("name=\"rightFrame\"", client.Html);
+            client.Get("top.aspx");
+            Assert.Contains("账号：admin", client.Html);
+            Assert.Contains("岗位：系统管理员", client.Html);
+        }
+
+        [Fact]
+        public void WrongCaptchaIsRefused()
+        {
+            var client = new WebFormsClient();
+            client.Get("login.aspx");
+            string code = client.ReadCaptcha();
+            string wrong = ((int.Parse(code) + 1) % 10000).ToString("0000");
+            client.Click("Submit", ("txtUsername", "admin"), ("txtPass", "123456"), ("CheckCode", wrong));
+            Assert.Contains("所填写的验证码与图片不符 !", client.Html);
+            Assert.EndsWith("login.aspx", client.Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void WrongPasswordFailsAndSevenFailuresLockTheForm()
+        {
+            var client = new WebFormsClient();
+            for (int i = 0; i < 7; i++)
+            {
+                client.Login("admin", "wrong");
+                Assert.Contains("登陆失败： admin您没有权限登录或者密码错误", client.Html);
+            }
+            client.Login("admin", "123456");
+            Assert.Contains("对不起，你错误登录了6次，系统登录锁定！", client.Html);
+            Assert.Matches("name=\"Submit\"[^>]*disabled", client.Html);
+        }
+
+        [Fact]
+        public void PostWithoutCaptchaInSessionGoesBackToLogin()
+        {
+            var client = new WebFormsClient();
+            client.Get("login.aspx");
+            client.Click("Submit", ("txtUsername", "admin"), ("txtPass", "123456"), ("CheckCode", "1234"));
+            Assert.Equal(HttpMethod.Get, client.Response.RequestMessage.Method);
+            Assert.EndsWith("/login.aspx", client.Url.AbsolutePath);
+            Assert.DoesNotContain("登陆失败", client.Html);
+        }
+
+        [Fact]
+        public void LeftMenuListsTheRolesPagesInGroups()
+        {
+            var client = WebFormsClient.LoggedIn();
+            client.Get("left.aspx");
+            Assert.Contains("<a class='head'>基础数据</a>", client.Html);
+            Assert.Contains("<a href='Teacher/TeacherList.aspx' target='rightFrame'>教师管理</a>", client.Html);
+            Assert.Contains("<a href='Payment.aspx' target='rightFrame'>学生缴费</a>", client.Html);
+            Assert.Single(Regex.Matches(client.Html, "<a class='head'>权限管理</a>"));
+        }
+
+        [Fact]
+        public void TopTicksTheTimeAndExitClearsTheSession()
+        {
+            var client = WebFormsClient.LoggedIn();
+            client.Get("top.aspx");
+            Assert.Matches("id=\"lbtime\">[^<]+<", client.Html);
+            client.PostBack("Timer1");
+            Assert.Matches("id=\"lbtime\">[^<]+<", client.Html);
+            client.Click("imgBtnExit.x", ("imgBtnExit.y", "1"));
+            Assert.Contains("top.location.href='../login.aspx'", client.Html);
+            client.Get("top.aspx");
+            Assert.DoesNotContain("账号：admin", client.Html);
+            client.Get("right.aspx");
+            Assert.Equal(200, (int)client.Response.StatusCode);
+        }
+    }
+}
