@@ -34,9 +34,20 @@ dotnet build "$WEB/school.Web.csproj" -nologo -v q
 
 # host: fastcgi-mono-server4 behind nginx
 pkill -f "fastcgi-mono-server4.exe /applications=/:$WEB" 2>/dev/null || true
+# the server runs from a copy whose config keeps an exception on the finalizer thread (Mono's OleDbConnection,
+# see the Excel imports) from ending the process, as .NET's legacy unhandled-exception policy does
+FCGI=/tmp/school-fastcgi
+mkdir -p $FCGI
+cp -L /usr/lib/mono/4.5/fastcgi-mono-server4.exe $FCGI/
+cat > $FCGI/fastcgi-mono-server4.exe.config <<CONF
+<configuration>
+  <dllmap dll="fpm_helper" target="libfpm_helper.so"/>
+  <runtime><legacyUnhandledExceptionPolicy enabled="true"/></runtime>
+</configuration>
+CONF
 [ -f /tmp/school-nginx.pid ] && nginx -c /tmp/school-nginx.conf -s stop 2>/dev/null || true
 sleep 1
-nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:9001 > /tmp/school-fastcgi.log 2>&1 &
+nohup mono $FCGI/fastcgi-mono-server4.exe /applications=/:"$WEB" /socket=tcp:127.0.0.1:9001 > /tmp/school-fastcgi.log 2>&1 &
 cat > /tmp/school-nginx.conf <<CONF
 worker_processes 1;
 pid /tmp/school-nginx.pid;

@@ -53,14 +53,24 @@ namespace school.Web.Tests
 
         public string FieldValue(string name) => FormFields().TryGetValue(name, out string v) ? v : null;
 
+        /// <summary>Chooses a file in the upload box <paramref name="fileField"/> and clicks <paramref name="button"/> (a multipart post).</summary>
+        public string Upload(string button, string fileField, string fileName, byte[] content)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var (name, value) in FormFields().Append(new KeyValuePair<string, string>(button, "1")))
+                multipart.Add(new StringContent(value), name);
+            multipart.Add(new ByteArrayContent(content), fileField, fileName);
+            return Send(new HttpRequestMessage(HttpMethod.Post, Action()) { Content = multipart });
+        }
+
         private string Post((string, string)[] fields, params (string, string)[] extra)
         {
             Dictionary<string, string> form = FormFields();
             foreach (var (name, value) in fields.Concat(extra)) form[name] = value;
-            string action = WebUtility.HtmlDecode(Regex.Match(Html, @"<form[^>]*action=""([^""]*)""").Groups[1].Value);
-            var request = new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = new FormUrlEncodedContent(form) };
-            return Send(request);
+            return Send(new HttpRequestMessage(HttpMethod.Post, Action()) { Content = new FormUrlEncodedContent(form) });
         }
+
+        private Uri Action() => new Uri(Url, WebUtility.HtmlDecode(Regex.Match(Html, @"<form[^>]*action=""([^""]*)""").Groups[1].Value));
 
         private string Send(HttpRequestMessage request)
         {

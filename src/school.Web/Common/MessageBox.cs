@@ -12,7 +12,7 @@ namespace school.Common
         /// </summary>
         public static void Show(Page page, string msg)
         {
-            ScriptManager.RegisterStartupScript(page, page.GetType(), "message", "alert('" + Encode(msg) + "');", true);
+            Register(page, "alert('" + Encode(msg) + "');");
         }
 
         /// <summary>
@@ -20,7 +20,20 @@ namespace school.Common
         /// </summary>
         public static void ShowAndRedirect(Page page, string msg, string url)
         {
-            ScriptManager.RegisterStartupScript(page, page.GetType(), "message", "alert('" + Encode(msg) + "');window.location.href='" + Encode(url) + "';", true);
+            Register(page, "alert('" + Encode(msg) + "');window.location.href='" + Encode(url) + "';");
+        }
+
+        // 页面有ScriptManager时经由它注册（异步回发也能输出），否则经由ClientScript注册
+        private static void Register(Page page, string script)
+        {
+            if (ScriptManager.GetCurrent(page) != null)
+            {
+                ScriptManager.RegisterStartupScript(page, page.GetType(), "message", script, true);
+            }
+            else
+            {
+                page.ClientScript.RegisterStartupScript(page.GetType(), "message", script, true);
+            }
         }
 
         private static string Encode(string text)

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace school.Web.Tests
+{
+    /// <summary>The Excel imports need Jet OLE DB (Windows): here their own checks and the upload run, and the Jet call is reached.</summary>
+    public class ExcelImportTests
+    {
+        private static readonly string WebRoot = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/school.Web"));
+
+        [Theory]
+        [InlineData("TeacherExcelImportSQL.aspx", "请选择正确Excel上传格式", "请选择正确Excel上传格式", "FreshmenInformation")]
+        [InlineData("WebForm2.aspx", "请选择上传的图片", "请选择正确的图片", "FreshmenInformation")]
+        [InlineData("Fee.aspx", "请选择上传的图片", "请选择正确的图片", "UpFile")]
+        public void ImportChecksTheFileAndSavesAnXlsBeforeTheJetCall(string page, string noFile, string wrongType, string folder)
+        {
+            var client = WebFormsClient.LoggedIn();
+            client.Get(page);
+            Assert.Contains("multipart/form-data", client.Html);
+            client.Click("Button2");
+            Assert.Equal(new[] { noFile }, client.Alerts);
+
+            client.Get(page);
+            client.Upload("Button2", "filExcel2", "students.txt", new byte[] { 1, 2, 3 });
+            Assert.Equal(new[] { wrongType }, client.Alerts);
+
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            client.Get(page);
+            client.Upload("Button2", "filExcel2", "students.xls", new byte[] { 0xD0, 0xCF, 0x11, 0xE0 });
+            Assert.Contains("OleDb", client.Html);
+            Assert.Contains(new DirectoryInfo(Path.Combine(WebRoot, folder)).GetFiles("*.xls"), f => f.LastWriteTime >= before && f.Length == 4);
+        }
+
+        [Fact]
+        public void SqlServerImportPageOpensAndNamesNoFixedAddress()
+        {
+            var client = WebFormsClient.LoggedIn();
+            client.Get("excel/WebForm1.aspx");
+            Assert.Contains("name=\"filExcel\"", client.Html);
+            string config = File.ReadAllText(Path.Combine(WebRoot, "Web.config"));
+            Assert.Contains("name=\"SqlServerConnection\" connectionString=\"server=127.0.0.1;", config);
+            Assert.DoesNotContain("192.168.1.102", File.ReadAllText(Path.Combine(WebRoot, "admin/excel/WebForm1.aspx.cs")));
+        }
+    }
+}
