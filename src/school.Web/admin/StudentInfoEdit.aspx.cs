@@ -34,7 +34,6 @@ namespace school.Web.Admin
         public void AdmissionNumber()
         {
             DataTable dt = AspNetPagebll.GetList(" ", "sh_Student");
-            if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Select())
                 {
