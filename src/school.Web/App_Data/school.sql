@@ -77,7 +77,7 @@ declare
 begin
   for r in select paymentTypeID from dbo.sh_PaymentType loop
     cols := cols || format(', sum(case when p.paymentTypeID = %L then coalesce(nullif(p.Two, ''''), ''0'')::numeric else 0 end) as %I',
-      r.paymentTypeID::text, 'p' || r.paymentTypeID);
+      r.paymentTypeID::text, 'p' || r.paymentTypeID::text);
   end loop;
   open c for execute 'select s.stuName' || cols || ', sum(coalesce(nullif(p.Two, ''''), ''0'')::numeric) as total'
     || ' from dbo.sh_Payment p join dbo.sh_Student s on s.stuTicketNum = p.stuTicketNum ' || strWhere

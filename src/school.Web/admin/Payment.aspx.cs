@@ -96,7 +96,6 @@ namespace school.Web.Admin
                 }
                 Graduated = dt2.Rows[0]["Graduated"].ToString();
                 AdmissionNumber = dt2.Rows[0]["AdmittedNumber"].ToString();
-                BandPeiYangFee();
             }
         }
         public void BandPeiYangFee()
@@ -320,7 +319,7 @@ namespace school.Web.Admin
             if (dt.Rows.Count > 0)
             {
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "open", "showModalPopup();", true);
-               
+                BandPeiYangFee();
             }
             else
             {

@@ -18,7 +18,7 @@ namespace school.Web.Admin
         public string StudentName;
         protected void Page_Load(object sender, EventArgs e)
         {
-            stuTicketNum = Convert.ToString(Request.Params["stuTicketNum"]);
+            stuTicketNum = Request.Params["stuTicketNum"] ?? "";
             DataTable dt = AspNetPagebll.GetList(" stuTicketNum='" + stuTicketNum.Replace("'", "''") + "'", "sh_Student");
             if (dt.Rows.Count > 0)
             {
