@@ -24,7 +24,7 @@ for i in $(seq 30); do su postgres -c "psql -qAtc 'select 1'" >/dev/null 2>&1 &&
 su postgres -c "psql -qAtc \"select 1 from pg_roles where rolname='school'\"" | grep -q 1 \
   || su postgres -c "psql -qc \"create role school login password 'school'\""
 if [ "$1" = "--fresh" ] || ! su postgres -c "psql -qAtc \"select 1 from pg_database where datname='school'\"" | grep -q 1; then
-  su postgres -c "dropdb --if-exists school && createdb -O school school"
+  su postgres -c "dropdb --force --if-exists school && createdb -O school school"
   su postgres -c "psql -q -v ON_ERROR_STOP=1 -d school" < "$WEB/App_Data/school.sql" >/dev/null
   su postgres -c "psql -qd school -c 'alter schema dbo owner to school; grant all on all tables in schema dbo to school; grant all on all sequences in schema dbo to school'"
 fi
