@@ -134,8 +134,14 @@ namespace school.Web.Tests
             Assert.Matches("name=\"btnAdd\"[^>]*disabled", c.Html);
             Assert.Contains("<td>admin</td>", c.Html);
 
+            // 经办过缴费的教师不能删除
+            c.Get("Teacher/TeacherList.aspx");
+            c.Click("btnSearch", ("txtSearch", "admin"));
+            c.ClickLink("删除", "<td>admin</td>");
+            Assert.Contains("数据已关联，无法删除", c.Alerts);
+
             // 学籍注册：身份证15位升18位，注册，再次进入为修改
-            c.Get("GoRegistration.aspx");
+            c.Get("../GoRegistration.aspx");
             c.Click("btnAdd", ("txtTicketNum", ticket));
             Assert.EndsWith("Registration.aspx?stuTicketNum=" + ticket, c.Url.PathAndQuery);
             foreach (string shown in new[] { name, ticket, "512.50", "二中", "TZ" + ticket }) Assert.Contains("<td>" + shown + "</td>", c.Html);
