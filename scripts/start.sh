@@ -33,7 +33,7 @@ fi
 dotnet build "$WEB/school.Web.csproj" -nologo -v q
 
 # host: fastcgi-mono-server4 behind nginx
-pkill -f "fastcgi-mono-server4.exe /applications=/:$WEB" 2>/dev/null || true
+pkill -f "fastcgi-mono-server4.exe /applications=" 2>/dev/null || true
 # the server runs from a copy whose config keeps an exception on the finalizer thread (Mono's OleDbConnection,
 # see the Excel imports) from ending the process, as .NET's legacy unhandled-exception policy does
 FCGI=/tmp/school-fastcgi
