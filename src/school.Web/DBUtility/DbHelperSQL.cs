@@ -17,13 +17,7 @@ namespace LTP.Accounts
         /// </summary>
         public static int ExecuteSql(string SQLString, params NpgsqlParameter[] cmdParms)
         {
-            using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
-            using (NpgsqlCommand cmd = new NpgsqlCommand(SQLString, connection))
-            {
-                cmd.Parameters.AddRange(cmdParms);
-                connection.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return Run(SQLString, cmdParms, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -31,13 +25,7 @@ namespace LTP.Accounts
         /// </summary>
         public static object GetSingle(string SQLString, params NpgsqlParameter[] cmdParms)
         {
-            using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
-            using (NpgsqlCommand cmd = new NpgsqlCommand(SQLString, connection))
-            {
-                cmd.Parameters.AddRange(cmdParms);
-                connection.Open();
-                return cmd.ExecuteScalar();
-            }
+            return Run(SQLString, cmdParms, cmd => cmd.ExecuteScalar());
         }
 
         /// <summary>
@@ -45,13 +33,22 @@ namespace LTP.Accounts
         /// </summary>
         public static DataSet Query(string SQLString, params NpgsqlParameter[] cmdParms)
         {
+            return Run(SQLString, cmdParms, cmd =>
+            {
+                DataSet ds = new DataSet();
+                new NpgsqlDataAdapter(cmd).Fill(ds);
+                return ds;
+            });
+        }
+
+        private static T Run<T>(string SQLString, NpgsqlParameter[] cmdParms, Func<NpgsqlCommand, T> execute)
+        {
             using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
             using (NpgsqlCommand cmd = new NpgsqlCommand(SQLString, connection))
             {
                 cmd.Parameters.AddRange(cmdParms);
-                DataSet ds = new DataSet();
-                new NpgsqlDataAdapter(cmd).Fill(ds);
-                return ds;
+                connection.Open();
+                return execute(cmd);
             }
         }
     }
