@@ -1,6 +1,6 @@
 // Stand-in for Wuqi.Webdiyer.AspNetPager, the third-party pager that no package registry serves.
 // It holds only the members the pages call: RecordCount, PageSize, CurrentPageIndex (from 1) and
-// PageChanged. It renders one link per page; a click posts back, sets CurrentPageIndex and raises PageChanged.
+// PageChanged. With more than one page it renders one link per page; a click posts back, sets CurrentPageIndex and raises PageChanged.
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -25,8 +25,14 @@ namespace Wuqi.Webdiyer
 
         public int CurrentPageIndex
         {
-            get { return (int)(ViewState["CurrentPageIndex"] ?? 1); }
+            get { return Math.Max(1, Math.Min((int)(ViewState["CurrentPageIndex"] ?? 1), PageCount)); }
             set { ViewState["CurrentPageIndex"] = value; }
+        }
+
+        // a page past the last (after a search that finds fewer rows) answers the last page
+        private int PageCount
+        {
+            get { return (RecordCount + PageSize - 1) / PageSize; }
         }
 
         public void RaisePostBackEvent(string eventArgument)
@@ -38,11 +44,19 @@ namespace Wuqi.Webdiyer
             }
         }
 
+        // a single page needs no pager
+        protected override void Render(HtmlTextWriter writer)
+        {
+            if (PageCount > 1)
+            {
+                base.Render(writer);
+            }
+        }
+
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            int pageCount = Math.Max(1, (RecordCount + PageSize - 1) / PageSize);
-            writer.Write("共" + RecordCount + "条 第" + CurrentPageIndex + "/" + pageCount + "页 ");
-            for (int i = 1; i <= pageCount; i++)
+            writer.Write("共" + RecordCount + "条 第" + CurrentPageIndex + "/" + PageCount + "页 ");
+            for (int i = 1; i <= PageCount; i++)
             {
                 if (i == CurrentPageIndex)
                 {

@@ -57,13 +57,6 @@ namespace school.Web.Admin
 
                 }
             }
-            else
-            {
-                lbtitle.Text = "新增缴费类型";
-                BandtermYearName();
-                BandpayRangeName();
-                BandtermName();
-            }
         }
 
         public void BandPaymentTypeInfo()
@@ -103,7 +96,7 @@ namespace school.Web.Admin
         }
         public void BandTerm()
         {
-            DataTable dt = AspNetPagebll.GetList(" ", "sh_Term");
+            DataTable dt = AspNetPagebll.GetList(" paymentTypeID='" + PaymentTypeID.Replace("'", "''") + "'", "VPaymentTerm");
             ddltermYearName.Text = dt.Rows[0]["termYearName"].ToString();
             ddltermName.Text = dt.Rows[0]["termName"].ToString();
 

@@ -19,7 +19,7 @@
                         <asp:Label ID="lbtime" runat="server"></asp:Label>
                     </ContentTemplate>
                 </asp:UpdatePanel>
-                <asp:ImageButton ID="imgBtnExit" runat="server" AlternateText="退出系统" ImageUrl="images/main_40.gif" OnClick="imgBtnExit_Click" />
+                <asp:ImageButton ID="imgBtnExit" runat="server" AlternateText="退出系统" ImageUrl="images/exit.gif" OnClick="imgBtnExit_Click" />
             </td>
         </tr>
     </table>

@@ -78,7 +78,7 @@ namespace school.Web.Admin
                 {
                     if (StudentTransactionBll.Add(model) > 0)
                     {
-                        MessageBox.ShowAndRedirect(this.Page, "添加成功", "TransactionList.aspx");
+                        MessageBox.ShowAndRedirect(this.Page, "添加成功", "StudentTransactionList.aspx");
                     }
                     else
                         MessageBox.ShowAndRedirect(this.Page, "发生错误，删除失败", "TransactionList.aspx");
