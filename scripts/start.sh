@@ -33,7 +33,10 @@ fi
 dotnet build "$WEB/school.Web.csproj" -nologo -v q
 
 # host: fastcgi-mono-server4 behind nginx
-pkill -f "fastcgi-mono-server4.exe /applications=" 2>/dev/null || true
+PID=/tmp/school-fastcgi.pid
+if [ -f $PID ] && kill "$(cat $PID)" 2>/dev/null; then
+  while kill -0 "$(cat $PID)" 2>/dev/null; do sleep 0.2; done
+fi
 # the server runs from a copy whose config keeps an exception on the finalizer thread (Mono's OleDbConnection,
 # see the Excel imports) from ending the process, as .NET's legacy unhandled-exception policy does
 FCGI=/tmp/school-fastcgi
@@ -48,6 +51,7 @@ CONF
 [ -f /tmp/school-nginx.pid ] && nginx -c /tmp/school-nginx.conf -s stop 2>/dev/null || true
 sleep 1
 nohup mono $FCGI/fastcgi-mono-server4.exe /applications=/:"$WEB" /socket=tcp:127.0.0.1:9001 > /tmp/school-fastcgi.log 2>&1 &
+echo $! > $PID
 cat > /tmp/school-nginx.conf <<CONF
 worker_processes 1;
 pid /tmp/school-nginx.pid;

@@ -11,8 +11,8 @@
         <tr><td colspan="2" align="center"><h2>招生缴费管理系统</h2></td></tr>
         <tr><td>用户名：</td><td><input id="txtUsername" type="text" runat="server" /></td></tr>
         <tr><td>密　码：</td><td><input id="txtPass" type="password" runat="server" /></td></tr>
-        <tr><td>验证码：</td><td><input id="CheckCode" type="text" runat="server" maxlength="4" size="6" />
-            <img src="CheckCode.aspx" alt="验证码" title="看不清？换一张" style="vertical-align:middle;cursor:pointer" onclick="this.src='CheckCode.aspx?'+Math.random()" /></td></tr>
+        <tr><td>验证码：</td><td><input id="CheckCode" type="text" runat="server" size="6" />
+            <img src="CheckCode.aspx" alt="验证码" style="vertical-align:middle" /></td></tr>
         <tr><td></td><td><asp:Button ID="Submit" runat="server" Text="登录" OnClick="btnLogin_Click" />
             <asp:Button ID="btnclr" runat="server" Text="重置" OnClick="btnclr_Click" /></td></tr>
         <tr><td colspan="2"><asp:Label ID="lblMsg" runat="server" ForeColor="Red"></asp:Label></td></tr>

@@ -19,7 +19,6 @@
             </ItemTemplate>
         </asp:Repeater>
     </table>
-    <webdiyer:AspNetPager ID="AspNetPager1" runat="server" PageSize="10" Visible="false" OnPageChanged="AspNetPager1_PageChanged" />
     </form>
 </body>
 </html>

@@ -17,9 +17,9 @@
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtTrasactionTime" ErrorMessage="请输入异动时间" ForeColor="Red" /></td></tr>
         <tr><td>经办教师编号：</td><td><asp:TextBox ID="txtTeacherName" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtTeacherName" ErrorMessage="请输入教师编号" ForeColor="Red" /></td></tr>
-        <tr><td>经办人：</td><td><asp:TextBox ID="txtMessageers" runat="server" MaxLength="50" />
+        <tr><td>经办人：</td><td><asp:TextBox ID="txtMessageers" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtMessageers" ErrorMessage="请输入经办人" ForeColor="Red" /></td></tr>
-        <tr><td>经办人电话：</td><td><asp:TextBox ID="txtTel" runat="server" MaxLength="50" /></td></tr>
+        <tr><td>经办人电话：</td><td><asp:TextBox ID="txtTel" runat="server" /></td></tr>
         <tr><td>备注：</td><td><asp:TextBox ID="txtRemarks" runat="server" TextMode="MultiLine" Rows="3" Columns="40" /></td></tr>
         <tr><td></td><td><asp:Button ID="btnAdd" runat="server" Text="保存" OnClick="btnAdd_Click" />
             <asp:Button ID="btnCancle" runat="server" Text="取消" CausesValidation="false" OnClick="btnCancle_Click" /></td></tr>

@@ -10,7 +10,7 @@
     <table width="100%" border="1" cellpadding="4" cellspacing="0" style="border-collapse:collapse">
         <tr bgcolor="d3eaef"><td colspan="2"><asp:Label ID="lbtitle" runat="server" /></td></tr>
         <tr><td width="120">异动类型：</td>
-            <td><asp:TextBox ID="txtTransaction" runat="server" MaxLength="50" />
+            <td><asp:TextBox ID="txtTransaction" runat="server" />
                 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtTransaction" ErrorMessage="请输入异动类型" ForeColor="Red" /></td></tr>
         <tr><td></td><td><asp:Button ID="btnAdd" runat="server" Text="保存" OnClick="btnAdd_Click" />
             <asp:Button ID="btnCancle" runat="server" Text="取消" CausesValidation="false" OnClick="btnCancle_Click" /></td></tr>
