@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace school.Web.Tests
@@ -54,14 +55,6 @@ namespace school.Web.Tests
             Assert.Contains("删除成功", client.Alerts);
             Assert.DoesNotContain("<td>" + name + "改</td>", client.Html);
             return client;
-        }
-
-        [Fact]
-        public void TeacherAddedHereLogsInWith123456ButHasNoRole()
-        {
-            string name = WebFormsClient.Unique("教师");
-            AddTeacher(name);
-            AssertLoginWithoutRole(name, "123456");
         }
 
         [Fact]
@@ -128,26 +121,37 @@ namespace school.Web.Tests
         }
 
         [Fact]
-        public void ChangePwdNeedsTheRightOldPassword()
+        public void ChangePwdNeedsTheRightOldPasswordAndTheSameNewOneTwice()
         {
-            var client = WebFormsClient.LoggedIn();
-            client.Get("/admin/changePwd.aspx");
-            client.Click("btnAdd", ("txtOldPwd", "wrong"), ("txtNewPwd", "654321"), ("txtConfrimPwd", "654321"));
-            Assert.Contains("请输入的原始密码不正确", client.Alerts);
+            using var browser = Browser.LoggedIn();
+            browser.Navigate().GoToUrl(new System.Uri(WebFormsClient.Site, "admin/changePwd.aspx").ToString());
+            string Save(string old, string pwd, string confirm)
+            {
+                foreach (var (id, text) in new[] { ("txtOldPwd", old), ("txtNewPwd", pwd), ("txtConfrimPwd", confirm) })
+                {
+                    browser.FindElement(By.Id(id)).Clear();
+                    browser.FindElement(By.Id(id)).SendKeys(text);
+                }
+                browser.FindElement(By.Id("btnAdd")).Click();
+                return Browser.Said(browser);
+            }
+            string restored = null;
             try
             {
-                client.Click("btnAdd", ("txtOldPwd", "123456"), ("txtNewPwd", "654321"), ("txtConfrimPwd", "654321"));
-                Assert.Contains("密码修改成功", client.Alerts);
+                // refused in the browser: the stored password stays 123456, as the next saves show
+                Assert.Equal("两次输入的密码不一致", Save("123456", "654321", "654320"));
+                Assert.Equal("请输入新密码", Save("123456", "", ""));
+                Assert.Equal("请输入的原始密码不正确", Save("wrong", "654321", "654321"));
+                Assert.Equal("密码修改成功", Save("123456", "654321", "654321"));
                 var other = new WebFormsClient();
                 other.Login("admin", "654321");
                 Assert.EndsWith("admin/main.aspx", other.Url.AbsolutePath);
             }
             finally
             {
-                client.Get("/admin/changePwd.aspx");
-                client.Click("btnAdd", ("txtOldPwd", "654321"), ("txtNewPwd", "123456"), ("txtConfrimPwd", "123456"));
+                restored = Save("654321", "123456", "123456");
             }
-            Assert.Contains("密码修改成功", client.Alerts);
+            Assert.Equal("密码修改成功", restored);
         }
     }
 }

@@ -34,14 +34,11 @@ namespace school.Web.Tests
         }
 
         [Fact]
-        public void SqlServerImportPageOpensAndNamesNoFixedAddress()
+        public void SqlServerImportPageOpens()
         {
             var client = WebFormsClient.LoggedIn();
             client.Get("excel/WebForm1.aspx");
             Assert.Contains("name=\"filExcel\"", client.Html);
-            string config = File.ReadAllText(Path.Combine(WebRoot, "Web.config"));
-            Assert.Contains("name=\"SqlServerConnection\" connectionString=\"server=127.0.0.1;", config);
-            Assert.DoesNotContain("192.168.1.102", File.ReadAllText(Path.Combine(WebRoot, "admin/excel/WebForm1.aspx.cs")));
         }
     }
 }

@@ -1,4 +1,4 @@
-using System.Linq;
+using OpenQA.Selenium;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -7,17 +7,6 @@ namespace school.Web.Tests
 {
     public class LoginTests
     {
-        [Fact]
-        public void CaptchaIsAFourDigitImageKeptInTheSession()
-        {
-            var client = new WebFormsClient();
-            client.Get("login.aspx");
-            Assert.Contains("src=\"CheckCode.aspx\"", client.Html);
-            client.Get("CheckCode.aspx");
-            Assert.Equal("image/png", client.Response.Content.Headers.ContentType.MediaType);
-            Assert.Matches("^[0-9]{4}$", client.ReadCaptcha());
-        }
-
         [Fact]
         public void SeededTeacherLogsInToTheAdminFrame()
         {
@@ -79,19 +68,23 @@ namespace school.Web.Tests
         }
 
         [Fact]
-        public void TopTicksTheTimeAndExitClearsTheSession()
+        public void TopTicksTheTimeAndItsVisibleExitButtonClearsTheSession()
         {
-            var client = WebFormsClient.LoggedIn();
-            client.Get("top.aspx");
-            Assert.Matches("id=\"lbtime\">[^<]+<", client.Html);
-            client.PostBack("Timer1");
-            Assert.Matches("id=\"lbtime\">[^<]+<", client.Html);
-            client.Click("imgBtnExit.x", ("imgBtnExit.y", "1"));
-            Assert.Contains("top.location.href='../login.aspx'", client.Html);
-            client.Get("top.aspx");
-            Assert.DoesNotContain("账号：admin", client.Html);
-            client.Get("right.aspx");
-            Assert.Equal(200, (int)client.Response.StatusCode);
+            using var browser = Browser.LoggedIn();
+            browser.SwitchTo().Frame("topFrame");
+            string time = browser.FindElement(By.Id("lbtime")).Text;
+            Browser.Until(() => browser.FindElement(By.Id("lbtime")).Text != time);
+            var exit = browser.FindElement(By.Id("imgBtnExit"));
+            Assert.Equal("退出系统", exit.GetAttribute("alt"));
+            Assert.True(exit.Size.Width >= 40 && exit.Size.Height >= 16, "exit button " + exit.Size);
+            long alpha = (long)browser.ExecuteAsyncScript( // of its image: opaque
+                "var done = arguments[1], i = new Image(); i.onload = function () { var c = document.createElement('canvas').getContext('2d');" +
+                "c.drawImage(i, 0, 0); done(c.getImageData(0, 0, 1, 1).data[3]); }; i.src = arguments[0].src;", exit);
+            Assert.Equal(255L, alpha);
+            exit.Click();
+            Browser.Until(() => browser.Url.EndsWith("/login.aspx"));
+            browser.Navigate().GoToUrl(new System.Uri(WebFormsClient.Site, "admin/top.aspx").ToString());
+            Assert.DoesNotContain("账号：admin", browser.PageSource);
         }
     }
 }

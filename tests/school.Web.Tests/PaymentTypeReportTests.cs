@@ -23,13 +23,18 @@ namespace school.Web.Tests
             c.ClickLink("添加缴费类型");
             Assert.EndsWith("admin/paymentTypeEdit.aspx", c.Url.AbsolutePath);
             Assert.Contains("新增缴费类型", c.Html);
-            Assert.Contains(">" + ses + "</option>", c.Html);
+            void EachChoiceOnce()
+            {
+                foreach (string choice in new[] { ses, "第一学期", "第二学期" }) Assert.Single(Regex.Matches(c.Html, ">" + choice + "</option>"));
+            }
+            EachChoiceOnce();
             c.Click("btnAdd", ("txtpaymentType", name), ("txtpaymoney", "123.5"), ("ddltermName", "第二学期"),
                 ("ddlpayRange", ses), ("cbkIsdelivered", "on"), ("txtpayRemarks", "教材"));
             Assert.Contains("缴费类型新增成功", c.Alerts);
+            EachChoiceOnce();
 
             c.Get("PaymentTypeList.aspx");
-            string row = Row(c.Html, name);
+            string row = c.Row(name);
             foreach (string cell in new[] { "123.50", "2026-2027学年", "第二学期", ses, "教材" }) Assert.Contains("<td>" + cell + "</td>", row);
             Assert.Matches("cbxshow\"[^>]*checked", row);
 
@@ -39,12 +44,13 @@ namespace school.Web.Tests
             Assert.Equal(name, c.FieldValue("txtpaymentType"));
             Assert.Equal("123.50", c.FieldValue("txtpaymoney"));
             Assert.Equal("on", c.FieldValue("cbkIsdelivered"));
-            c.Click("btnAdd", ("txtpaymentType", renamed), ("txtpaymoney", "99"));
+            Assert.Equal("第二学期", c.FieldValue("ddltermName"));
+            c.Click("btnAdd", ("txtpaymentType", renamed));
             Assert.Contains("缴费类型修改成功", c.Alerts);
 
             c.Click("btnCancle");
             Assert.EndsWith("admin/PaymentTypeList.aspx", c.Url.AbsolutePath);
-            Assert.Contains("<td>99.00</td>", Row(c.Html, renamed));
+            Assert.Contains("<td>第二学期</td>", c.Row(renamed));
             Assert.DoesNotContain(name + "<", c.Html);
 
             c.ClickLink("删除", renamed);
@@ -57,36 +63,36 @@ namespace school.Web.Tests
         public void PassedStudentsArePagedAndExportedAsExcel()
         {
             var c = WebFormsClient.LoggedIn();
-            string name = WebFormsClient.Unique("拟注册"), ticket = NewStudent(c, name, "3000");
-            c.Get("CheckStudentInfo1.aspx");
-            c.ClickLink("通过", name);
-            Assert.Contains("审核通过成功！", c.Alerts);
+            string name = WebFormsClient.Unique("拟注册"), ticket = "";
+            for (int i = 0; i <= 10; i++) // ten others before ours: more than a page
+            {
+                string student = i < 10 ? WebFormsClient.Unique("拟注册") : name;
+                ticket = StudentFeeTests.NewStudent(c, student, "3000");
+                c.ClickLink("通过", student);
+                Assert.Contains("审核通过成功！", c.Alerts);
+            }
 
             c.Get("IntendsFeeList.aspx");
-            Assert.Contains($"<td>{ticket}</td><td>{name}</td><td>男</td><td>A{ticket}</td><td>一中</td><td>88.50</td><td>3000.00</td>",
-                Regex.Replace(Row(c.Html, name), @"\s+", ""));
-            Match pager = Regex.Match(c.Html, @"共(\d+)条 第1/(\d+)页");
-            Assert.True(pager.Success);
-            if (pager.Groups[2].Value != "1") // newest ticket first: the second page holds others
-            {
-                c.PostBack("AspNetPager1", "2");
-                Assert.Contains("第2/", c.Html);
-                Assert.DoesNotContain(name, c.Html);
-            }
+            Assert.Contains($"<td>{ticket}</td><td>{name}</td><td>女</td><td>TZ{ticket}</td><td>二中</td><td>512.50</td><td>3000.00</td>",
+                Regex.Replace(c.Row(name), @"\s+", ""));
+            Assert.Matches(@"共\d+条 第1/[2-9]", c.Html);
+            c.PostBack("AspNetPager1", "2"); // newest ticket first: the second page holds others
+            Assert.Contains("第2/", c.Html);
+            Assert.DoesNotContain(name, c.Html);
 
             c.Click("Button1");
             Assert.Equal("attachment", c.Response.Content.Headers.ContentDisposition.DispositionType);
             Assert.Equal("拟注册学籍的学生.xls", Uri.UnescapeDataString(c.Response.Content.Headers.ContentDisposition.FileName));
             string[] lines = Encoding.GetEncoding("GB2312").GetString(c.Response.Content.ReadAsByteArrayAsync().Result).Split('\n');
             Assert.Equal("four\tstuname\tstusex\tadmittednumber\tgraduated\tstuscore\ttrainingfee", lines[0].ToLowerInvariant());
-            Assert.Contains($"{ticket}\t{name}\t男\tA{ticket}\t一中\t88.50\t3000.00", lines);
+            Assert.Contains($"{ticket}\t{name}\t女\tTZ{ticket}\t二中\t512.50\t3000.00", lines);
         }
 
         [Fact]
         public void StatisticsShowWhatAStudentPaidPerTypeAndSearchByName()
         {
             var c = WebFormsClient.LoggedIn();
-            string name = WebFormsClient.Unique("统计"), ticket = NewStudent(c, name, "1500");
+            string name = WebFormsClient.Unique("统计"), ticket = StudentFeeTests.NewStudent(c, name, "1500");
             c.Get("AuditFee.aspx");
             c.Click("btnAdd", ("txtTicketNum", ticket));
             c.Click("btnAdd");
@@ -99,7 +105,7 @@ namespace school.Web.Tests
             c.Get("StatisticsPaymentInformation.aspx");
             string[] head = Cells(Regex.Match(c.Html, "<tr><td [^>]*>姓名</td>.*?</tr>").Value);
             Assert.Equal("合计", head.Last());
-            string[] row = Cells(Row(c.Html, name));
+            string[] row = Cells(c.Row(name));
             Assert.Equal(head.Length, row.Length);
             Assert.Equal(name, row[0]);
             Assert.Equal(800m, decimal.Parse(row[Array.IndexOf(head, "住宿费")]));
@@ -113,28 +119,6 @@ namespace school.Web.Tests
             Assert.DoesNotContain("<tr><td>", c.Html);
             c.Click("btnSearch", ("txtSearch", ""));
             Assert.Contains("<tr><td>" + name + "</td>", c.Html);
-        }
-
-        /// <summary>Enters a new student (a boy from 一中) and returns the ticket number the audit list shows for him.</summary>
-        private static string NewStudent(WebFormsClient c, string name, string fee)
-        {
-            c.Get("StudentInfoEdit.aspx");
-            string ticket = Regex.Match(c.Html, @"准考证号：</td><td>([^<]*)<").Groups[1].Value;
-            Assert.True(ticket != "", "no ticket number is offered (the page numbers only when a student exists)");
-            c.Click("btnAdds", ("txtStuName", name), ("ddlStuSex", "男"), ("txtAdmission", "A" + ticket), ("txtZhongScore", "88.5"),
-                ("txtGraduateSchool", "一中"), ("txtPeiYangFee", fee));
-            Assert.Contains("学生信息录入成功", c.Alerts);
-            c.Get("CheckStudentInfo1.aspx");
-            Assert.Contains($"<td>{ticket}</td><td>{name}</td>", c.Html);
-            return ticket;
-        }
-
-        private static string Row(string html, string text)
-        {
-            int at = html.IndexOf(text, StringComparison.Ordinal);
-            Assert.True(at >= 0, text + " not listed");
-            int start = html.LastIndexOf("<tr", at, StringComparison.Ordinal);
-            return html.Substring(start, html.IndexOf("</tr>", at, StringComparison.Ordinal) + 5 - start);
         }
 
         private static string[] Cells(string row) => Regex.Matches(row, @"<td[^>]*>([^<]*)</td>").Select(m => m.Groups[1].Value).ToArray();

@@ -5,10 +5,6 @@ namespace school.Web.Tests
 {
     public class SesClassTransactionTests
     {
-        /// <summary>The table row (tr) of the page with a cell holding <paramref name="text"/>.</summary>
-        private static string Row(WebFormsClient c, string text) =>
-            Regex.Match(c.Html, @"<tr>(?:(?!<tr>).)*?<td>" + Regex.Escape(text) + @"</td>.*?</tr>", RegexOptions.Singleline).Value;
-
         private static string Value(WebFormsClient c, string id) => c.FieldValue(c.Field(id));
 
         [Fact]
@@ -24,7 +20,8 @@ namespace school.Web.Tests
             Assert.Contains("届次添加成功", c.Alerts);
 
             c.Get("SesList.aspx");
-            Assert.DoesNotContain("checked", Row(c, name));
+            Assert.DoesNotMatch(@"共\d+条", c.Html); // one page: no pager
+            Assert.DoesNotContain("checked", c.Row(name));
             c.ClickLink("修改", name);
             Assert.Matches(@"SesEdit\.aspx\?sesID=\d+$", c.Url.PathAndQuery);
             Assert.Contains("修改届次", c.Html);
@@ -33,7 +30,7 @@ namespace school.Web.Tests
             Assert.Contains("届次修改成功", c.Alerts);
 
             c.Get("SesList.aspx");
-            Assert.Contains("checked", Row(c, renamed));
+            Assert.Contains("checked", c.Row(renamed));
             Assert.DoesNotContain("<td>" + name + "</td>", c.Html);
             c.ClickLink("删除", renamed);
             Assert.Contains("届次删除成功", c.Alerts);
@@ -45,10 +42,19 @@ namespace school.Web.Tests
         {
             var c = WebFormsClient.LoggedIn();
             string name = WebFormsClient.Unique("班"), renamed = WebFormsClient.Unique("班改");
+            for (int i = 0; i < 10; i++) // more than a page of older classes
+            {
+                c.Get(new System.Uri(WebFormsClient.Site, "admin/sh_Class/ClassEdit.aspx?EditID=0").ToString());
+                c.Click("btnAdd", ("txtClassName", WebFormsClient.Unique("班")));
+            }
             AddClass(c, name);
             c.Get("ClassList.aspx");
-            c.Click("btnSearch", ("txtSearch", name));
+            c.PostBack("AspNetPager1", "2");
+            Assert.Contains("第2/", c.Html);
+            Assert.DoesNotContain("<td>" + name + "</td>", c.Html);
+            c.Click("btnSearch", ("txtSearch", name)); // from page 2: the one class found, on the only page
             Assert.Contains("<td>" + name + "</td>", c.Html);
+            Assert.DoesNotMatch(@"共\d+条", c.Html);
 
             c.ClickLink("修改", name);
             Assert.Matches(@"ClassEdit\.aspx\?EditID=\d+$", c.Url.PathAndQuery);
@@ -129,13 +135,13 @@ namespace school.Web.Tests
                 ("txtTeacherName", "1"), ("txtMessageers", "张老师"), ("txtTel", "13800000000"), ("txtRemarks", "转学") };
             c.Click("btnAdd", fields);
             Assert.Equal(new[] { "添加成功" }, c.Alerts);
-            Assert.Contains("window.location.href='TransactionList.aspx'", c.Html);
+            Assert.Contains("window.location.href='StudentTransactionList.aspx'", c.Html);
             c.Get("StudentTransactionEdit.aspx?EditId=0");
             c.Click("btnAdd", fields);
             Assert.Equal(new[] { "该类型已经存在,亲重新输入" }, c.Alerts);
 
             c.Get("StudentTransactionList.aspx");
-            string row = Row(c, stuID);
+            string row = c.Row(stuID);
             Assert.Contains("<td>" + stuID + "</td><td>" + typeID + "</td>", row);
             Assert.Contains("2024-09-01", row);
             Assert.Contains("张老师", row);
@@ -149,7 +155,7 @@ namespace school.Web.Tests
             Assert.Contains("window.location.href='StudentTransactionList.aspx'", c.Html);
 
             c.Get("StudentTransactionList.aspx");
-            row = Row(c, stuID);
+            row = c.Row(stuID);
             Assert.Contains("<td>" + stuID + "</td><td>" + otherID + "</td>", row);
             Assert.Contains("2024-09-01", row);
             Assert.Contains("李老师", row);
@@ -161,33 +167,24 @@ namespace school.Web.Tests
             Assert.Contains("<td>" + other + "</td>", c.Html);
         }
 
-        /// <summary>Adds a class through ClassList's add link and returns its id, read off the list.</summary>
-        private static int AddClass(WebFormsClient c, string name)
-        {
-            c.Get(new System.Uri(WebFormsClient.Site, "admin/sh_Class/ClassList.aspx").ToString());
-            c.ClickLink("添加班级");
-            Assert.EndsWith("ClassEdit.aspx?EditID=0", c.Url.PathAndQuery);
-            Assert.Contains("添加班级信息", c.Html);
-            c.Click("btnAdd", ("txtClassName", name));
-            Assert.Equal(new[] { "添加成功" }, c.Alerts);
-            Assert.Contains("window.location.href='ClassList.aspx'", c.Html);
-            c.Get("ClassList.aspx");
-            c.Click("btnSearch", ("txtSearch", name));
-            return int.Parse(Regex.Match(Row(c, name), @"<td>(\d+)</td>").Groups[1].Value);
-        }
+        private static int AddClass(WebFormsClient c, string name) => Add(c, "sh_Class/ClassList.aspx", "添加班级", "添加班级信息", "txtClassName", name);
 
-        /// <summary>Adds a transaction type through TransactionList's add link and returns its id, read off the list.</summary>
-        private static int AddType(WebFormsClient c, string name)
+        private static int AddType(WebFormsClient c, string name) => Add(c, "Transaction/TransactionList.aspx", "添加异动类型", "添加新的异动类型", "txtTransaction", name);
+
+        /// <summary>Adds a row through the add link of the admin page <paramref name="list"/> and returns its id, read off the list.</summary>
+        private static int Add(WebFormsClient c, string list, string link, string heading, string box, string name)
         {
-            c.Get(new System.Uri(WebFormsClient.Site, "admin/Transaction/TransactionList.aspx").ToString());
-            c.ClickLink("添加异动类型");
-            Assert.EndsWith("TransactionEdit.aspx?EditID=0", c.Url.PathAndQuery);
-            Assert.Contains("添加新的异动类型", c.Html);
-            c.Click("btnAdd", ("txtTransaction", name));
+            string url = new System.Uri(WebFormsClient.Site, "admin/" + list).ToString();
+            c.Get(url);
+            c.ClickLink(link);
+            Assert.EndsWith("Edit.aspx?EditID=0", c.Url.PathAndQuery);
+            Assert.Contains(heading, c.Html);
+            c.Click("btnAdd", (box, name));
             Assert.Equal(new[] { "添加成功" }, c.Alerts);
-            c.Get("TransactionList.aspx");
+            Assert.Contains("window.location.href='" + list.Split('/')[1] + "'", c.Html);
+            c.Get(url);
             c.Click("btnSearch", ("txtSearch", name));
-            return int.Parse(Regex.Match(Row(c, name), @"<td>(\d+)</td>").Groups[1].Value);
+            return int.Parse(Regex.Match(c.Row(name), @"<td>(\d+)</td>").Groups[1].Value);
         }
     }
 }

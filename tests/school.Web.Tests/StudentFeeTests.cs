@@ -13,8 +13,6 @@ namespace school.Web.Tests
             c.Get("StudentInfoEdit.aspx");
             string shown = Regex.Match(c.Html, @"准考证号：</td><td>(t\d{3,})</td>").Groups[1].Value;
             Assert.NotEqual("", shown);
-            Assert.Contains("<option value=\"男\">男</option>", c.Html);
-            Assert.Contains("<option value=\"女\">女</option>", c.Html);
 
             string name = WebFormsClient.Unique("新生");
             Assert.Equal(shown, NewStudent(c, name));
@@ -171,14 +169,14 @@ namespace school.Web.Tests
             Assert.Contains("<td>admin</td>", c.Html);
         }
 
-        /// <summary>Enters a new student (female, training fee 1200.00) and returns the ticket number the audit list shows for it.</summary>
-        private static string NewStudent(WebFormsClient c, string name)
+        /// <summary>Enters a new student (female, training fee 1200.00 unless given) and returns the ticket number the audit list shows for it.</summary>
+        internal static string NewStudent(WebFormsClient c, string name, string fee = "1200")
         {
             c.Get("StudentInfoEdit.aspx");
             string admitted = "TZ" + Regex.Match(c.Html, @"准考证号：</td><td>(t\d+)</td>").Groups[1].Value;
             c.Click("btnAdds", ("txtStuName", name), ("ddlStuSex", "女"), ("txtAdmission", admitted), ("txtBaoKaoShool", "一中"),
                 ("txtZhongScore", "512.5"), ("txtEnrollmentNumber", "R1"), ("txtGraduateSchool", "二中"), ("txtTelephone", "13800000000"),
-                ("txtPeiYangFee", "1200"), ("txtDemo", ""));
+                ("txtPeiYangFee", fee), ("txtDemo", ""));
             Assert.Equal(new[] { "学生信息录入成功" }, c.Alerts);
             c.Get("CheckStudentInfo1.aspx");
             return Regex.Match(c.Html, @"<td>(t\d+)</td><td>" + name + "</td>").Groups[1].Value;

@@ -47,6 +47,14 @@ namespace school.Web.Tests
         /// <summary>The messages the page shows with alert('…').</summary>
         public List<string> Alerts => Regex.Matches(Html, @"alert\(\s*'([^']*)'").Select(m => m.Groups[1].Value.Trim()).ToList();
 
+        /// <summary>The table row (tr) of the page with a cell holding <paramref name="text"/>.</summary>
+        public string Row(string text)
+        {
+            Match m = Regex.Match(Html, @"<tr\b(?:(?!<tr\b).)*?<td[^>]*>\s*" + Regex.Escape(text) + @"\s*</td>.*?</tr>", RegexOptions.Singleline);
+            Assert.True(m.Success, text + " not listed in " + Url);
+            return m.Value;
+        }
+
         /// <summary>The name of the first form field whose name ends with <paramref name="id"/>.</summary>
         public string Field(string id) => FormFields().Keys.Concat(Regex.Matches(Html, @"<input[^>]*name=""([^""]+)""").Select(m => m.Groups[1].Value))
             .FirstOrDefault(n => n == id || n.EndsWith("$" + id)) ?? id;
@@ -114,10 +122,12 @@ namespace school.Web.Tests
         }
 
         /// <summary>Reads the captcha image as a person would, with tesseract.</summary>
-        public string ReadCaptcha()
+        public string ReadCaptcha() => Ocr(GetBytes("CheckCode.aspx"));
+
+        public static string Ocr(byte[] png)
         {
             string file = Path.GetTempFileName() + ".png";
-            File.WriteAllBytes(file, GetBytes("CheckCode.aspx"));
+            File.WriteAllBytes(file, png);
             var tesseract = Process.Start(new ProcessStartInfo("tesseract", $"{file} - --psm 7 -c tessedit_char_whitelist=0123456789") { RedirectStandardOutput = true, RedirectStandardError = true });
             string code = tesseract.StandardOutput.ReadToEnd().Trim();
             tesseract.WaitForExit();
