@@ -26,7 +26,12 @@ namespace school.Web.Tests
                 driver.FindElement(By.Id("CheckCode")).SendKeys(code);
                 driver.FindElement(By.Id("Submit")).Click();
             }
-            Assert.EndsWith("admin/main.aspx", driver.Url);
+            string url = driver.Url;
+            if (!url.EndsWith("admin/main.aspx"))
+            {
+                driver.Quit(); // no browser is left behind by a failed login
+                Assert.Fail("the browser did not log in: " + url);
+            }
             return driver;
         }
 

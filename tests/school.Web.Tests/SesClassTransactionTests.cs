@@ -42,11 +42,7 @@ namespace school.Web.Tests
         {
             var c = WebFormsClient.LoggedIn();
             string name = WebFormsClient.Unique("班"), renamed = WebFormsClient.Unique("班改");
-            for (int i = 0; i < 10; i++) // more than a page of older classes
-            {
-                c.Get(new System.Uri(WebFormsClient.Site, "admin/sh_Class/ClassEdit.aspx?EditID=0").ToString());
-                c.Click("btnAdd", ("txtClassName", WebFormsClient.Unique("班")));
-            }
+            for (int i = 0; i < 10; i++) AddClass(c, WebFormsClient.Unique("班")); // more than a page of older classes
             AddClass(c, name);
             c.Get("ClassList.aspx");
             c.PostBack("AspNetPager1", "2");
