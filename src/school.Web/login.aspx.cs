@@ -26,14 +26,14 @@ namespace school.Web
         //登陆
         protected void btnLogin_Click(object sender, EventArgs e)
         {
-            //限制用户登陆6次
-
-            if (Session["PassErrorCountAdmin"] != null && Session["PassErrorCountAdmin"].ToString() != "")
+            //限制用户登陆6次（按来访地址和用户名计数，存在服务器缓存中，换会话也不清零）
+            string PassErrorKey = "PassErrorCountAdmin" + Request.UserHostAddress + "|" + txtUsername.Value.Trim();
+            if (Cache[PassErrorKey] != null && Cache[PassErrorKey].ToString() != "")
             {
 
-                int PassErrorCountCount = Convert.ToInt32(Session["PassErrorCountAdmin"]);
+                int PassErrorCountCount = Convert.ToInt32(Cache[PassErrorKey]);
 
-                if (PassErrorCountCount > 6)
+                if (PassErrorCountCount >= 6)
                 {
                     txtUsername.Disabled = true;
                     txtPass.Disabled = true;
@@ -94,16 +94,16 @@ namespace school.Web
             else
             {
                 lblMsg.Text = "登陆失败： " + TeaName + "您没有权限登录或者密码错误，请联系系统管理员";
-                if (Session["PassErrorCountAdmin"] != null && Session["PassErrorCountAdmin"].ToString() != "")
+                if (Cache[PassErrorKey] != null && Cache[PassErrorKey].ToString() != "")
                 {
-                    int PassErrorCountCount = Convert.ToInt32(Session["PassErrorCountAdmin"]);
-                    Session["PassErrorCountAdmin"] = PassErrorCountCount + 1;
+                    int PassErrorCountCount = Convert.ToInt32(Cache[PassErrorKey]);
+                    Cache.Insert(PassErrorKey, PassErrorCountCount + 1, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(Session.Timeout));
    
 
                 }
                 else
                 {
-                    Session["PassErrorCountAdmin"] = 1;
+                    Cache.Insert(PassErrorKey, 1, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(Session.Timeout));
                    
 
                 }

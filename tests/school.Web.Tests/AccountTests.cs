@@ -45,11 +45,17 @@ namespace school.Web.Tests
         }
 
         [Fact]
-        public void PostSetWithoutItsParametersSendsToLogin()
+        public void PostSetAndUserInfoWithoutParametersListAndRefuseAMissingPermission()
         {
             var c = WebFormsClient.LoggedIn();
             c.Get("Accounts/PostSet.aspx");
-            Assert.EndsWith("/login.aspx", c.Url.AbsolutePath);
+            Assert.Contains("<td>系统管理员</td>", c.Html);
+            c.ClickLink("设置", "<td>系统管理员</td>");
+            Assert.Equal(new[] { "很遗憾！没有找到该权限" }, c.Alerts);
+            c.ClickLink("取消", "<td>系统管理员</td>");
+            Assert.Equal(new[] { "很遗憾！没有找到该权限" }, c.Alerts);
+            c.Get("UserInfo.aspx");
+            Assert.Equal(200, (int)c.Response.StatusCode);
         }
 
         [Fact]
@@ -80,7 +86,7 @@ namespace school.Web.Tests
 
             // teachers without a role, addable to this one
             Menu(c, "岗位设置").ClickLink("添加用户", role);
-            Assert.Contains("UserInfo.aspx?RoleID%20=" + id, c.Url.PathAndQuery);
+            Assert.EndsWith("UserInfo.aspx?RoleID=" + id, c.Url.PathAndQuery);
             Assert.Matches(teacher + @"</td>(?:(?!</tr>)[\s\S])*LbtnCanel_\d+"" class=""aspNetDisabled"">取消</a>", c.Html);
             c.ClickLink("添加", teacher);
             Assert.Contains("添加成功", c.Alerts);

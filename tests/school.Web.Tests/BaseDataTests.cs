@@ -152,6 +152,12 @@ namespace school.Web.Tests
                 restored = Save("654321", "123456", "123456");
             }
             Assert.Equal("密码修改成功", restored);
+
+            // a session that has ended is sent to the login page
+            var ended = new WebFormsClient();
+            ended.Get("admin/changePwd.aspx");
+            ended.Click("btnAdd", ("txtOldPwd", "123456"), ("txtNewPwd", "654321"), ("txtConfrimPwd", "654321"));
+            Assert.Contains("top.location.href='../login.aspx'", ended.Html);
         }
     }
 }

@@ -32,17 +32,19 @@ namespace school.Web.Tests
         }
 
         [Fact]
-        public void WrongPasswordFailsAndSevenFailuresLockTheForm()
+        public void WrongPasswordFailsAndSixFailuresLockTheFormEvenInANewSession()
         {
-            var client = new WebFormsClient();
-            for (int i = 0; i < 7; i++)
+            string name = WebFormsClient.Unique("无此人");
+            for (int i = 0; i < 6; i++)
             {
-                client.Login("admin", "wrong");
-                Assert.Contains("登陆失败： admin您没有权限登录或者密码错误", client.Html);
+                var client = new WebFormsClient(); // each attempt without the last one's session cookie
+                client.Login(name, "wrong");
+                Assert.Contains("登陆失败： " + name + "您没有权限登录或者密码错误", client.Html);
             }
-            client.Login("admin", "123456");
-            Assert.Contains("对不起，你错误登录了6次，系统登录锁定！", client.Html);
-            Assert.Matches("name=\"Submit\"[^>]*disabled", client.Html);
+            var locked = new WebFormsClient();
+            locked.Login(name, "wrong");
+            Assert.Contains("对不起，你错误登录了6次，系统登录锁定！", locked.Html);
+            Assert.Matches("name=\"Submit\"[^>]*disabled", locked.Html);
         }
 
         [Fact]

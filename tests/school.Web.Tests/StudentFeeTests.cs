@@ -77,6 +77,7 @@ namespace school.Web.Tests
             Assert.Contains("该生未缴费，不能注册学籍", c.Html);
             Assert.Contains("该生未通过费用审核，不能注册学籍", c.Html);
             Assert.Matches("name=\"btnAdds\"[^>]*disabled", c.Html);
+            Assert.DoesNotMatch("name=\"btnAdd\"[^>]*disabled", c.Html);
         }
 
         [Fact]
@@ -120,6 +121,10 @@ namespace school.Web.Tests
             Assert.Equal(others + 1200m, Total(c, "lblAllTotal"));
 
             c.PostBack("rbY", "", ("stay", "rbY"));
+            c.PostBack("btnUpdatePeiYangFee", "", ("txtPeiYangFee", "一千"));
+            Assert.Equal(new[] { "请输入正确的培养费" }, c.Alerts);
+            c.Click("btnAdd", ("txtPeiYangFee", "一千"));
+            Assert.Equal(new[] { "请输入正确的培养费" }, c.Alerts);
             c.PostBack("btnUpdatePeiYangFee", "", ("txtPeiYangFee", "1000.00"));
             Assert.Contains("showModalPopup();", c.Html);
             Assert.Equal(others + 800m + 1000m, Total(c, "lblAllTotal"));
@@ -148,6 +153,8 @@ namespace school.Web.Tests
             c.Click("btnUpgrade");
             Assert.Contains("showModalPopup();", c.Html);
             c.Click("Button1", ("txtIDCards", "11010549123100"));
+            Assert.Contains("您输入的身份证号有误，请重新输入！", c.Html);
+            c.Click("Button1", ("txtIDCards", "11010549123100X"));
             Assert.Contains("您输入的身份证号有误，请重新输入！", c.Html);
             c.Click("Button1", ("txtIDCards", "110105491231002"));
             Assert.Contains(">11010519491231002X</span>", c.Html);

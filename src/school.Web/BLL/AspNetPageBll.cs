@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using LTP.Accounts;
 using LTP.Accounts.Construction;
+using Npgsql;
 
 namespace school.BLL
 {
@@ -24,20 +25,20 @@ namespace school.BLL
         }
 
         /// <summary>
-        /// 获得记录数
+        /// 获得记录数（strWhere中的@参数由cmdParms给出）
         /// </summary>
-        public int GetCount(string strWhere, string tableName)
+        public int GetCount(string strWhere, string tableName, params NpgsqlParameter[] cmdParms)
         {
-            return Convert.ToInt32(DbHelperSQL.GetSingle("select count(*) from " + tableName + TableCommand.Where(strWhere)));
+            return Convert.ToInt32(DbHelperSQL.GetSingle("select count(*) from " + tableName + TableCommand.Where(strWhere), cmdParms));
         }
 
         /// <summary>
-        /// 分页获取数据列表（pageIndex从1开始）
+        /// 分页获取数据列表（pageIndex从1开始；strWhere中的@参数由cmdParms给出）
         /// </summary>
-        public DataSet GetListAllPage(int pageSize, int pageIndex, string strWhere, string filedOrder, string tableName)
+        public DataSet GetListAllPage(int pageSize, int pageIndex, string strWhere, string filedOrder, string tableName, params NpgsqlParameter[] cmdParms)
         {
             return DbHelperSQL.Query("select * from " + tableName + TableCommand.Where(strWhere) + " order by " + filedOrder
-                + " limit " + pageSize + " offset " + (Math.Max(pageIndex, 1) - 1) * pageSize);
+                + " limit " + pageSize + " offset " + (Math.Max(pageIndex, 1) - 1) * pageSize, cmdParms);
         }
 
         /// <summary>

@@ -23,16 +23,16 @@ namespace school.Common
             Register(page, "alert('" + Encode(msg) + "');window.location.href='" + Encode(url) + "';");
         }
 
-        // 页面有ScriptManager时经由它注册（异步回发也能输出），否则经由ClientScript注册
+        // 页面有ScriptManager时经由它注册（异步回发也能输出），否则经由ClientScript注册；以脚本为键，同一次请求里不同的提示都显示
         private static void Register(Page page, string script)
         {
             if (ScriptManager.GetCurrent(page) != null)
             {
-                ScriptManager.RegisterStartupScript(page, page.GetType(), "message", script, true);
+                ScriptManager.RegisterStartupScript(page, page.GetType(), script, script, true);
             }
             else
             {
-                page.ClientScript.RegisterStartupScript(page.GetType(), "message", script, true);
+                page.ClientScript.RegisterStartupScript(page.GetType(), script, script, true);
             }
         }
 

@@ -38,7 +38,7 @@ namespace school.Web.Admin
             }
             else
             {
-                Response.Redirect("PoliticalList.aspx");
+                Response.Redirect("EducationList.aspx");
                 return -1;
             }
         }

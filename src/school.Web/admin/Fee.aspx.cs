@@ -40,7 +40,7 @@ namespace school.Web.Admin
                     if (hzm.ToLower() == "xls")
                     {
 
-                        string linshi = System.DateTime.Now.ToString("yyyyMMddhhmmss") + "." + hzm;//使用系统的年月日时分秒和用户上传文件扩展名为新文件
+                        string linshi = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "." + hzm;//使用系统的年月日时分秒毫秒和用户上传文件扩展名为新文件
                         Response.Cookies["newfilename"].Value = linshi;//将值存入到cookies
                         string path1 = Server.MapPath("../UpFile/") + linshi;
                         string strAbsolutePath = Server.MapPath("../UpFile/");
@@ -51,11 +51,11 @@ namespace school.Web.Admin
                         }
                         filExcel2.PostedFile.SaveAs(path1);//将服务器端的文件保存
                         Image1.ImageUrl = "images/Excel.jpg";
-                        DataSet ds = ImportFromExcel(path1);
-                        DataTable dt = ds.Tables[0];
 
                         try
                         {
+                            DataSet ds = ImportFromExcel(path1);
+                            DataTable dt = ds.Tables[0];
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
                                 string sql = "";
@@ -172,7 +172,7 @@ namespace school.Web.Admin
             {
                 if (ExcelConn.State == ConnectionState.Closed)
                     ExcelConn.Open();
-                for (int iSheetCount = 0; iSheetCount < SheetsList.Count - 1; iSheetCount++)
+                for (int iSheetCount = 0; iSheetCount < SheetsList.Count; iSheetCount++)
                 {
                     string strTableName = SheetsList[iSheetCount].ToString();
                     OleDbCommand myOleDbCommand = new OleDbCommand("select * from [" + strTableName + "$]", ExcelConn);

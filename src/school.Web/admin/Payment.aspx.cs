@@ -149,6 +149,8 @@ namespace school.Web.Admin
 
 
             ScriptManager.RegisterStartupScript(this, this.GetType(), "open", "showModalPopup();", true);
+            if (!CheckPeiYangFee()) return;
+            bool Paid = true; //每项费用都记入后才提示缴费成功
             DataTable dt = AspNetPagebll.GetList(" paymentType != '培养费' and paymentType != '住宿费'", "sh_PaymentType");
             foreach (DataRow dr in dt.Select())
             {
@@ -172,6 +174,7 @@ namespace school.Web.Admin
                 }
                 else
                 {
+                    Paid = false;
                     MessageBox.Show(this.Page, "缴费出错");
                 }
 
@@ -199,6 +202,7 @@ namespace school.Web.Admin
                 }
                 else
                 {
+                    Paid = false;
                     MessageBox.Show(this.Page, "缴费出错");
                 }
             }
@@ -225,6 +229,7 @@ namespace school.Web.Admin
                 }
                 else
                 {
+                    Paid = false;
                     MessageBox.Show(this.Page, "缴费出错");
                 }
             }
@@ -249,10 +254,14 @@ namespace school.Web.Admin
             }
             else
             {
+                Paid = false;
                 MessageBox.Show(this.Page, "缴费出错");
             }
 
-            MsgBox1("缴费成功", "Payment.aspx");
+            if (Paid)
+            {
+                MsgBox1("缴费成功", "Payment.aspx");
+            }
 
         }
 
@@ -268,6 +277,7 @@ namespace school.Web.Admin
                 Total += decimal.Parse(dr["paymoney"].ToString());
             }
             lblStayFee.Text = dt3.Rows[0]["paymoney"].ToString();
+            if (!CheckPeiYangFee()) return;
             lblAllTotal.Text = (Total + decimal.Parse(txtPeiYangFee.Text.ToString())).ToString();
         }
 
@@ -283,6 +293,7 @@ namespace school.Web.Admin
                 Total += decimal.Parse(dr["paymoney"].ToString());
             }
             lblStayFee.Text = "0";
+            if (!CheckPeiYangFee()) return;
             lblAllTotal.Text =(Total+decimal.Parse(txtPeiYangFee.Text.ToString())).ToString();
 
         }
@@ -302,9 +313,24 @@ namespace school.Web.Admin
             {
                 Total += decimal.Parse(dr["paymoney"].ToString());
             }
+            if (!CheckPeiYangFee()) return;
             AllTotal = Total + decimal.Parse(txtPeiYangFee.Text.ToString()) + decimal.Parse(lblStayFee.Text.ToString());
             lblAllTotal.Text = AllTotal.ToString();
 
+        }
+
+        /// <summary>
+        /// 培养费须为数字，否则提示
+        /// </summary>
+        private bool CheckPeiYangFee()
+        {
+            decimal Fee;
+            if (decimal.TryParse(txtPeiYangFee.Text.ToString(), out Fee))
+            {
+                return true;
+            }
+            MessageBox.Show(this.Page, "请输入正确的培养费");
+            return false;
         }
 
         protected void ddlpayRange_SelectedIndexChanged(object sender, EventArgs e)

@@ -292,7 +292,7 @@ namespace school.Web.Admin
             else
             {
                 this.Panel3.Visible = true;
-                this.btnAdd.Enabled = false;
+                this.btnAdds.Enabled = false;
             }
         }
 
@@ -316,7 +316,10 @@ namespace school.Web.Admin
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            this.txtCardID.Text = lblCardID18.Text.ToString().Trim();
+            if (lblCardID18.Text.ToString().Trim().Length == 18) //只填入转换出的18位身份证号，不填入出错提示
+            {
+                this.txtCardID.Text = lblCardID18.Text.ToString().Trim();
+            }
             bandStudentInfo();
 
   
@@ -327,7 +330,7 @@ namespace school.Web.Admin
         {
             ScriptManager.RegisterStartupScript(this, this.GetType(), "open", "showModalPopup();", true);
             String usersfzh = this.txtIDCards.Text.ToString();
-            if (usersfzh.Length != 15)
+            if (usersfzh.Length != 15 || !System.Text.RegularExpressions.Regex.IsMatch(usersfzh, "^[0-9]+$"))
             {
                 lblCardID18.Text = "您输入的身份证号有误，请重新输入！";
             }

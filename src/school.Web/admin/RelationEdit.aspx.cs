@@ -41,7 +41,7 @@ namespace school.Web.Admin
             }
             else
             {
-                this.Response.Redirect("PoliticalList.aspx");
+                this.Response.Redirect("RelationList.aspx");
                 return -1;
             }
         }

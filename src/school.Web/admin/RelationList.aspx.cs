@@ -9,6 +9,7 @@ using school.BLL;
 using school.Common;
 using school.Model;
 using LTP.Accounts.Construction;
+using Npgsql;
 
 namespace school.Web.Admin
 {
@@ -28,13 +29,13 @@ namespace school.Web.Admin
         }
         private void BindRelation()
         {
-            string strWhere = hdsearch.Value;
+            string strWhere = hdsearch.Value == "" ? "" : " RelationName like @search"; //hdsearch只存查询的文字
             string fileOrderBy = " RelationID desc ";
             string tableName = "sh_Relation";
-            AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName);
+            AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%"));
             int pageSize = AspNetPager1.PageSize;
             int pageIndex = AspNetPager1.CurrentPageIndex;
-            this.repeaterClass.DataSource = anpBll.GetListAllPage(pageSize, pageIndex, strWhere, fileOrderBy, tableName).Tables[0];
+            this.repeaterClass.DataSource = anpBll.GetListAllPage(pageSize, pageIndex, strWhere, fileOrderBy, tableName, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%")).Tables[0];
             this.repeaterClass.DataBind();
         }
 
@@ -53,7 +54,7 @@ namespace school.Web.Admin
             hdsearch.Value = "";
             if (!string.IsNullOrEmpty(txtSearch.Text.ToString().Trim()))
             {
-                hdsearch.Value = " RelationName like '%" + txtSearch.Text.ToString().Trim().Replace("'", "''") + "%'";
+                hdsearch.Value = txtSearch.Text.ToString().Trim();
             }
             BindRelation();
         }

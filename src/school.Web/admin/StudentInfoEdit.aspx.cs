@@ -74,7 +74,7 @@ namespace school.Web.Admin
             StudentM.SpecializedStudentsProfessional = "";                              //专科专业
             StudentM.SpecializedStudentsScore = "";                                      //专科成绩
             school.common.MD5User MD5User = new school.common.MD5User();
-            string s = MD5User.MD5s("123");
+            string s = MD5User.MD5s(System.Configuration.ConfigurationManager.AppSettings["StudentDefaultPwd"]);
             StudentM.strPwd = s;                                                         //密码
             StudentM.stuAddress = "";                                                    //地址
             StudentM.stuBirth = null;                                                    //出身日期

@@ -39,7 +39,7 @@ namespace school.Web.Admin
 
                     if ((extension.ToLower() == "xls") || (extension.ToLower() == "xlsx"))
                     {
-                        string newfilename = DateTime.Now.ToString("yyyyMMddhhmmss") + "." + extension;
+                        string newfilename = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "." + extension;
                         //保存用于存储生成Excel的文件名
                         Response.Cookies["newfilename"].Value = newfilename;
                         //把用户选择的文件保存到服务器上，最好用个新文件名
@@ -53,10 +53,10 @@ namespace school.Web.Admin
                         filExcel2.PostedFile.SaveAs(physicalPath);
                         //上传成功显示导入图片
                         this.Image2.ImageUrl = "images/Excel.jpg";
-                        DataSet ds = ImportFromExcel(physicalPath);
-                        DataTable table = ds.Tables[0];
                         try
                         {
+                            DataSet ds = ImportFromExcel(physicalPath);
+                            DataTable table = ds.Tables[0];
                             for (int i = 0; i < table.Rows.Count; i++)
                             {
                                 string str = "";
@@ -97,6 +97,7 @@ namespace school.Web.Admin
                                         }
                                         else
                                         {
+                                            MessageBox.Show(this.Page, "第" + (i + 1) + "条数据的政治面貌不存在，此条及以后的数据未导入");
                                             return;
                                         }
                                     }
@@ -109,6 +110,7 @@ namespace school.Web.Admin
                                         }
                                         else
                                         {
+                                            MessageBox.Show(this.Page, "第" + (i + 1) + "条数据的岗位不存在，此条及以后的数据未导入");
                                             return;
                                         }
                                     }
@@ -139,6 +141,10 @@ namespace school.Web.Admin
                         {
                             MessageBox.Show(this.Page, ex.Message);
                         }
+                        finally
+                        {
+                            File.Delete(physicalPath); //含教师密码的表格导入后不留在网站目录下
+                        }
                     }
                     else
                     {
@@ -159,6 +165,13 @@ namespace school.Web.Admin
             return value == null ? null : value.Replace("'", "''");
         }
 
+        // xls用Jet 4.0读取，xlsx（Excel 2007起的格式）用ACE 12.0读取
+        private static string Provider(string FilePath)
+        {
+            return FilePath.ToLower().EndsWith(".xlsx") ? "Provider=Microsoft.ACE.OLEDB.12.0;Extended Properties=\"Excel 12.0 Xml\";"
+                : "Provider=Microsoft.Jet.OLEDB.4.0;Extended Properties=\"Excel 8.0\";";
+        }
+
         public static ArrayList GetExcelTables(string FilePath)
         {
 
@@ -169,7 +182,7 @@ namespace school.Web.Admin
             DataTable dtSheetName;
             ;
             ArrayList strList = new ArrayList();
-            using (OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Extended Properties=\"Excel 8.0\";" +
+            using (OleDbConnection conn = new OleDbConnection(Provider(FilePath) +
             "Data Source=" + FilePath))
             {
                 conn.Open();
@@ -199,7 +212,7 @@ namespace school.Web.Admin
                 return null;
             }
             DataSet dChartSet = new DataSet();
-            OleDbConnection objConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + FilePath + ";Extended Properties=Excel 8.0");
+            OleDbConnection objConn = new OleDbConnection(Provider(FilePath) + "Data Source=" + FilePath);
             try
             {
                 if (objConn.State == ConnectionState.Closed)

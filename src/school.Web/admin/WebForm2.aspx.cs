@@ -35,7 +35,7 @@ namespace school.Web.Admin
                     String type = filenames[filenames.Length - 1];
                     if (type.ToLower() == "xls")
                     {
-                        string newfilename = System.DateTime.Now.ToString("yyyyMMddhhmmss") + "." + type;
+                        string newfilename = System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "." + type;
 
                         Response.Cookies["newfilename"].Value = newfilename;
                         string fileurl = Server.MapPath("../FreshmenInformation/") + newfilename;
@@ -46,15 +46,15 @@ namespace school.Web.Admin
                         }
                         filExcel2.PostedFile.SaveAs(fileurl);
                         Image2.ImageUrl = "images/Excel.jpg";
-                        DataSet da = ImportFromExcel(fileurl);
-
-                        DataTable datatable = da.Tables[0];
 
 
                         #region 导入Excel数据到数据库
 
                         try
                         {
+                            DataSet da = ImportFromExcel(fileurl);
+
+                            DataTable datatable = da.Tables[0];
                             for (int j = 0; j < datatable.Rows.Count; j++)
                             {
                                 string insertsql = "";
@@ -117,6 +117,10 @@ namespace school.Web.Admin
 
                             Common.MessageBox.Show(this.Page, ex.Message);
                            
+                        }
+                        finally
+                        {
+                            File.Delete(fileurl); //含学生密码的表格导入后不留在网站目录下
                         }
 
 
@@ -187,7 +191,7 @@ namespace school.Web.Admin
                 {
                     olecon.Open();
                 }
-                for (int i = 0; i < tableList.Count - 1; i++)
+                for (int i = 0; i < tableList.Count; i++)
                 {
                     string tableName = tableList[i].ToString();
                     System.Data.OleDb.OleDbCommand da = new System.Data.OleDb.OleDbCommand("select * from [" + tableName + "$]", olecon);

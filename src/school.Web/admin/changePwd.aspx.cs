@@ -34,6 +34,11 @@ namespace Teacher.Web.Admin
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            if (Session["stuID"] == null) //登录已过期
+            {
+                Response.Write("<script type='text/javascript'>top.location.href='../login.aspx';</script>");
+                return;
+            }
             int UserID = System.Convert.ToInt32(Session["stuID"].ToString());
                string  strSql = " teaID=" + UserID;
                 string TableName = "sh_Teacher";
@@ -42,7 +47,7 @@ namespace Teacher.Web.Admin
                 string OldPwd = Md5.MD5s(txtOldPwd.Text);
                 string NewPwd = Md5.MD5s(txtNewPwd.Text);
              
-                if (dt.Rows[0]["teaPwd"].ToString().Trim() == OldPwd)
+                if (dt.Rows.Count > 0 && dt.Rows[0]["teaPwd"].ToString().Trim() == OldPwd)
                 {
 
                     if (Teacherbll.ChangePwd(NewPwd, UserID))

@@ -30,14 +30,14 @@ namespace CYVIVIA.admin.Accounts
             {
                 BandPost();
             }
-            if (Request.Params[0] != null && Request.Params[1] != null)
+            if (Request.QueryString["CategoryID"] != null && Request.QueryString["Description"] != null)
             {
-                if (Request.Params[0].ToString() != "" && Request.Params[1].ToString() != "")
+                if (Request.QueryString["CategoryID"].ToString() != "" && Request.QueryString["Description"].ToString() != "")
                 {
                     try
                     {
-                        CategoryID = int.Parse(Request.Params[0].ToString());
-                        strDescription = Request.Params[1].ToString();
+                        CategoryID = int.Parse(Request.QueryString["CategoryID"].ToString());
+                        strDescription = Request.QueryString["Description"].ToString();
                     }
                     catch
                     {
@@ -84,7 +84,7 @@ namespace CYVIVIA.admin.Accounts
             if (e.CommandName == "Set")
             {
                 //点击添加岗位用户
-                Response.Redirect("UserInfo.aspx?RoleID =" + (int.Parse(e.CommandArgument.ToString())));
+                Response.Redirect("UserInfo.aspx?RoleID=" + (int.Parse(e.CommandArgument.ToString())));
 
             }//查看岗位信息
             else if (e.CommandName == "Look")
@@ -120,6 +120,11 @@ namespace CYVIVIA.admin.Accounts
             else if (e.CommandName == "AddPost")
             {
                 DataTable dtp = Permissionsbll.GetList("Description='" + (strDescription ?? "").Replace("'", "''") + "'").Tables[0];
+                if (dtp.Rows.Count == 0)
+                {
+                    school.Common.MessageBox.Show(this.Page, "很遗憾！没有找到该权限");
+                    return;
+                }
                 int PermissionID = int.Parse(dtp.Rows[0]["PermissionID"].ToString());
                 DataTable Dt = RolePermissionsbll.GetList(" PermissionID= '" + PermissionID + "'and CategoryID = '" + CategoryID + "'").Tables[0];
                 if (Dt.Rows.Count > 0)
@@ -157,6 +162,11 @@ namespace CYVIVIA.admin.Accounts
             {
                 //点击取消岗位 
                 DataTable dtp = Permissionsbll.GetList("Description='" + (strDescription ?? "").Replace("'", "''") + "'").Tables[0];
+                if (dtp.Rows.Count == 0)
+                {
+                    school.Common.MessageBox.Show(this.Page, "很遗憾！没有找到该权限");
+                    return;
+                }
                 int PermissionID = int.Parse(dtp.Rows[0]["PermissionID"].ToString());
                 DataTable Dtall = RolePermissionsbll.GetList(" PermissionID= '" + PermissionID + "'and RolePostID = '" + (int.Parse(e.CommandArgument.ToString())) + "' and CategoryID = '" + CategoryID + "'").Tables[0];
                 if (Dtall.Rows.Count > 0)

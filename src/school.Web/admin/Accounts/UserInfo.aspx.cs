@@ -24,7 +24,7 @@ namespace CYVIVIA.admin.Accounts
             {
                 BandUserInfo();
             }
-            if (Request.Params[0] != null)
+            if (Request.QueryString.Count > 0)
             {
                 if (Request.Params[0].ToString() != "")  //判断，如果传入参数，则查询相关数据
                 {
@@ -35,7 +35,7 @@ namespace CYVIVIA.admin.Accounts
             }
             else
             {
-                if (Request.Params[0] != null)
+                if (Request.QueryString.Count > 0)
                 {
                     if (Request.Params[0].ToString() != "")
                     {
@@ -50,7 +50,7 @@ namespace CYVIVIA.admin.Accounts
         #region 绑定教师信息
         public void BandUserInfo()
         {
-            if (Request.Params[0].ToString() == "" || Request.Params["RolePostID"] != null)
+            if (Request.QueryString.Count == 0 || Request.Params[0].ToString() == "" || Request.Params["RolePostID"] != null)
             {
                 string strwhere = " teaID in(select teaID from dbo.VAccountByUser where RolePostID = '" + RolePostID + "')";
                 string strTable = "sh_Teacher";

@@ -88,7 +88,10 @@ namespace school.Web.Admin.Political
             string strWhere = " polID=" + GetParams();
             string tableName = "sh_Political";
             DataTable dt = anpBll.GetList(strWhere, tableName);
-            txtparties.Text = dt.Rows[0]["polName"].ToString();
+            if (dt.Rows.Count > 0) //记录可能已被删除
+            {
+                txtparties.Text = dt.Rows[0]["polName"].ToString();
+            }
         }
     }
 }

@@ -109,7 +109,7 @@ namespace school.Web.Admin.Teacher
 
             if (0 == id) //添加
             {
-                q.teaPwd = new school.common.MD5User().MD5s("123456");
+                q.teaPwd = new school.common.MD5User().MD5s(System.Configuration.ConfigurationManager.AppSettings["TeacherDefaultPwd"]);
                 if (teaBll.Add(q) > 0)
                 {
                     school.Common.MessageBox.ShowAndRedirect(this.Page, "添加成功", "TeacherList.aspx");

@@ -41,7 +41,7 @@ namespace school.Web.Admin
             }
             else
             {
-                Response.Redirect("PoliticalList.aspx");
+                Response.Redirect("StudentTransactionList.aspx");
                 return -1;
             }
         }

@@ -1,6 +1,7 @@
 using school.BLL;
 using school.Common;
 using school.Model;
+using Npgsql;
 using System;
 using System.Web;
 using System.Web.UI;
@@ -23,12 +24,12 @@ namespace school.Web.Admin.Transaction
         #region 绑定列表
         private void BindTransaction()
         {
-            string StrWhere = hdsearch.Value;
+            string StrWhere = hdsearch.Value == "" ? "" : " transactionType like @search"; //hdsearch只存查询的文字
             string StrOrder = "transactionID DESC";
             string StrTable = "sh_Transaction";
 
-            AspNetPager1.RecordCount = anpBll.GetCount(StrWhere, StrTable);
-            repeaterTransation.DataSource = anpBll.GetListAllPage(this.AspNetPager1.PageSize, this.AspNetPager1.CurrentPageIndex, StrWhere, StrOrder, StrTable).Tables[0];
+            AspNetPager1.RecordCount = anpBll.GetCount(StrWhere, StrTable, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%"));
+            repeaterTransation.DataSource = anpBll.GetListAllPage(this.AspNetPager1.PageSize, this.AspNetPager1.CurrentPageIndex, StrWhere, StrOrder, StrTable, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%")).Tables[0];
             repeaterTransation.DataBind();
         }
         #endregion
@@ -44,7 +45,7 @@ namespace school.Web.Admin.Transaction
             hdsearch.Value = "";
             if (!string.IsNullOrEmpty(txtSearch.Text.ToString()))
             {
-                hdsearch.Value = " transactionType like '%" + txtSearch.Text.ToString().Trim().Replace("'", "''") + "%'";
+                hdsearch.Value = txtSearch.Text.ToString().Trim();
             }
             this.BindTransaction();
         }

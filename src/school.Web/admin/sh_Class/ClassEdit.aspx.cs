@@ -24,7 +24,10 @@ namespace school.Web.Admin.sh_Class
                 {
                     lbtitle.Text = "修改班级信息";
                     DataTable dt = anpBll.GetList(" classID=" + GetParams(), "sh_Class");
-                    txtClassName.Text = dt.Rows[0]["className"].ToString();
+                    if (dt.Rows.Count > 0) //记录可能已被删除
+                    {
+                        txtClassName.Text = dt.Rows[0]["className"].ToString();
+                    }
                 }
             }
         }

@@ -9,6 +9,7 @@ using school.BLL;
 using school.Common;
 using school.Model;
 using LTP.Accounts.Construction;
+using Npgsql;
 
 namespace school.Web.Admin.sh_Class
 {
@@ -26,13 +27,13 @@ namespace school.Web.Admin.sh_Class
         }
         private void BindClass()
         {
-            string strWhere = hdsearch.Value;
+            string strWhere = hdsearch.Value == "" ? "" : " className like @search"; //hdsearch只存查询的文字
             string fileOrderBy = " classID desc ";
             string tableName = "sh_Class";
-            AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName);
+            AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%"));
             int pageSize = AspNetPager1.PageSize;
             int pageIndex = AspNetPager1.CurrentPageIndex;
-            this.repeaterClass.DataSource = anpBll.GetListAllPage(pageSize, pageIndex, strWhere, fileOrderBy, tableName).Tables[0];
+            this.repeaterClass.DataSource = anpBll.GetListAllPage(pageSize, pageIndex, strWhere, fileOrderBy, tableName, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%")).Tables[0];
             this.repeaterClass.DataBind();
         }
         /// <summary>
@@ -45,7 +46,7 @@ namespace school.Web.Admin.sh_Class
             hdsearch.Value = "";
             if (!string.IsNullOrEmpty(txtSearch.Text.ToString().Trim()))
             {
-                hdsearch.Value = " className like '%" + txtSearch.Text.ToString().Trim().Replace("'", "''") + "%'";
+                hdsearch.Value = txtSearch.Text.ToString().Trim();
             }
             BindClass();
         }
