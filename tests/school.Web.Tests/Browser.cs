@@ -24,7 +24,9 @@ namespace school.Web.Tests
                 driver.FindElement(By.Id("txtUsername")).SendKeys("admin");
                 driver.FindElement(By.Id("txtPass")).SendKeys("123456");
                 driver.FindElement(By.Id("CheckCode")).SendKeys(code);
-                driver.FindElement(By.Id("Submit")).Click();
+                var submit = driver.FindElement(By.Id("Submit"));
+                submit.Click();
+                Until(() => { try { return !submit.Displayed; } catch (StaleElementReferenceException) { return true; } }); // the answer has replaced the form
             }
             string url = driver.Url;
             if (!url.EndsWith("admin/main.aspx"))
@@ -59,7 +61,8 @@ namespace school.Web.Tests
         /// <summary>Waits up to ten seconds for <paramref name="done"/>.</summary>
         public static void Until(Func<bool> done)
         {
-            for (var end = DateTime.Now.AddSeconds(10); !done(); System.Threading.Thread.Sleep(100))
+            bool Done() { try { return done(); } catch (StaleElementReferenceException) { return false; } } // a partial postback replaced the element
+            for (var end = DateTime.Now.AddSeconds(10); !Done(); System.Threading.Thread.Sleep(100))
                 Assert.True(DateTime.Now < end, "waited in vain");
         }
     }
