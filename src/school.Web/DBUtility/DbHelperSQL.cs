@@ -48,7 +48,14 @@ namespace LTP.Accounts
             {
                 cmd.Parameters.AddRange(cmdParms);
                 connection.Open();
-                return execute(cmd);
+                try
+                {
+                    return execute(cmd);
+                }
+                finally
+                {
+                    cmd.Parameters.Clear(); // 参数可再交给下一条命令（如同一条件的计数与分页）
+                }
             }
         }
     }

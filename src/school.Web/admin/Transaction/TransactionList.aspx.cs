@@ -25,11 +25,12 @@ namespace school.Web.Admin.Transaction
         private void BindTransaction()
         {
             string StrWhere = hdsearch.Value == "" ? "" : " transactionType like @search"; //hdsearch只存查询的文字
+            NpgsqlParameter search = new NpgsqlParameter("@search", "%" + hdsearch.Value + "%");
             string StrOrder = "transactionID DESC";
             string StrTable = "sh_Transaction";
 
-            AspNetPager1.RecordCount = anpBll.GetCount(StrWhere, StrTable, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%"));
-            repeaterTransation.DataSource = anpBll.GetListAllPage(this.AspNetPager1.PageSize, this.AspNetPager1.CurrentPageIndex, StrWhere, StrOrder, StrTable, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%")).Tables[0];
+            AspNetPager1.RecordCount = anpBll.GetCount(StrWhere, StrTable, search);
+            repeaterTransation.DataSource = anpBll.GetListAllPage(this.AspNetPager1.PageSize, this.AspNetPager1.CurrentPageIndex, StrWhere, StrOrder, StrTable, search).Tables[0];
             repeaterTransation.DataBind();
         }
         #endregion

@@ -28,12 +28,13 @@ namespace school.Web.Admin.sh_Class
         private void BindClass()
         {
             string strWhere = hdsearch.Value == "" ? "" : " className like @search"; //hdsearch只存查询的文字
+            NpgsqlParameter search = new NpgsqlParameter("@search", "%" + hdsearch.Value + "%");
             string fileOrderBy = " classID desc ";
             string tableName = "sh_Class";
-            AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%"));
+            AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName, search);
             int pageSize = AspNetPager1.PageSize;
             int pageIndex = AspNetPager1.CurrentPageIndex;
-            this.repeaterClass.DataSource = anpBll.GetListAllPage(pageSize, pageIndex, strWhere, fileOrderBy, tableName, new NpgsqlParameter("@search", "%" + hdsearch.Value + "%")).Tables[0];
+            this.repeaterClass.DataSource = anpBll.GetListAllPage(pageSize, pageIndex, strWhere, fileOrderBy, tableName, search).Tables[0];
             this.repeaterClass.DataBind();
         }
         /// <summary>
