@@ -12,7 +12,7 @@
         <tr>
             <td><h2 style="margin:0 10px">招生缴费管理系统</h2></td>
             <td align="right">
-                账号：<%= strRole %>　岗位：<%= strName %>　服务器：<%= ipaddress %>　
+                账号：<%= strName %>　岗位：<%= strRole %>　服务器：<%= ipaddress %>　
                 <asp:UpdatePanel ID="UpdatePanel1" runat="server" RenderMode="Inline">
                     <ContentTemplate>
                         <asp:Timer ID="Timer1" runat="server" Interval="1000" OnTick="Timer1_Tick"></asp:Timer>

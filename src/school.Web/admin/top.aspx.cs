@@ -43,31 +43,31 @@ namespace school.Web.Admin
         /// 获得登录人名
         /// </summary>
         /// <returns></returns>
-        public string GetRole()
+        public string GetName()
         {
             if (Session["userName"] != null)
             {
                 if (Session["userName"].ToString() != "")
                 {
-                    strRole = Session["userName"].ToString();            //账号   
+                    strName = Session["userName"].ToString();            //账号   
                 }
             }
-            return strRole;
+            return strName;
         }
         /// <summary>
         /// 获得登陆人岗位
         /// </summary>
         /// <returns></returns>
-        public string GetName()
+        public string GetRole()
         {
             if (Session["RoleName"] != null)
             {
                 if (Session["RoleName"].ToString() != "")
                 {
-                    strName = Session["RoleName"].ToString();          //岗位
+                    strRole = Session["RoleName"].ToString();          //岗位
                 }
             }
-            return strName;
+            return strRole;
         }
     }
 }
