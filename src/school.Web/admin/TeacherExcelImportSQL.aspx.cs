@@ -180,7 +180,6 @@ namespace school.Web.Admin
                 return new ArrayList();
             }
             DataTable dtSheetName;
-            ;
             ArrayList strList = new ArrayList();
             using (OleDbConnection conn = new OleDbConnection(Provider(FilePath) +
             "Data Source=" + FilePath))

@@ -15,8 +15,7 @@ namespace CYVIVIA.admin
         school.BLL.AspNetPageBll AspNetPagebll = new school.BLL.AspNetPageBll();
         protected void Page_Load(object sender, EventArgs e)
         {
-            var bln = IsPostBack;
-            if (!bln)
+            if (!IsPostBack)
             {
                 if (Request.Params["RolePostID"] != null)
                 {

@@ -89,7 +89,6 @@ namespace CYVIVIA.admin.Accounts
             }//查看岗位信息
             else if (e.CommandName == "Look")
             {
-                int RolePostId = int.Parse(e.CommandArgument.ToString());
                 Response.Redirect("UserInfo.aspx?RolePostID=" + (int.Parse(e.CommandArgument.ToString())));
             }//岗位的删除
             else if (e.CommandName == "Del")

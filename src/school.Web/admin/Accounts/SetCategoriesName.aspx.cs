@@ -57,7 +57,7 @@ public partial class SetCategoriesName :System.Web.UI.Page
 
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
-            PermissionCategoriesM.CategoryID = Int32.Parse(CategoryID.ToString());
+            PermissionCategoriesM.CategoryID = CategoryID;
             PermissionCategoriesM.Description = txtCategoriesName.Text.ToString();
             PermissionCategoriesM.CatagoryURL = txtURL.Text.ToString();
             bool Flag = PermissionCategoriesbll.Update(PermissionCategoriesM);

@@ -19,8 +19,7 @@ namespace CYVIVIA.admin.Accounts
         private int RolePostID;
         protected void Page_Load(object sender, EventArgs e)
         {
-            var bln = IsPostBack;
-            if (!bln)
+            if (!IsPostBack)
             {
                 BandUserInfo();
             }
