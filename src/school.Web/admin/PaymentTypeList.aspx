@@ -13,7 +13,7 @@
     <table width="100%" border="1" cellpadding="4" cellspacing="0" style="border-collapse:collapse">
         <tr><td bgcolor="d3eaef">缴费类型</td><td bgcolor="d3eaef">金额</td><td bgcolor="d3eaef">学年</td><td bgcolor="d3eaef">学期</td>
             <td bgcolor="d3eaef">届次</td><td bgcolor="d3eaef">备注</td><td bgcolor="d3eaef">是否代收</td><td bgcolor="d3eaef">操作</td></tr>
-        <asp:Repeater ID="repeaterpaymentType" runat="server" OnItemCommand="repeaterDegree_ItemCommand">
+        <asp:Repeater ID="repeaterpaymentType" runat="server" OnItemCommand="repeaterpaymentType_ItemCommand">
             <ItemTemplate>
                 <tr>
                     <td><%# Eval("paymentType") %></td>

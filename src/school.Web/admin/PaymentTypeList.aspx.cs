@@ -41,7 +41,7 @@ namespace school.Web.Admin
         }
         #endregion
         #region 编辑与删除
-        protected void repeaterDegree_ItemCommand(object source, RepeaterCommandEventArgs e)
+        protected void repeaterpaymentType_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             if (e.CommandName == "Update")
             {

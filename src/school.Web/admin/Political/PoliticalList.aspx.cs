@@ -31,10 +31,10 @@ namespace school.Web.Admin.Political
             string Order = " polID desc ";
             string tableName = "sh_Political";
             this.AspNetPager1.RecordCount = anpBll.GetCount(strWhere, tableName);
-            int index = this.AspNetPager1.PageSize;
+            int pageSize = this.AspNetPager1.PageSize;
             int CurrentpageIndex = this.AspNetPager1.CurrentPageIndex;
 
-            this.repeaterPolitical.DataSource = anpBll.GetListAllPage(index, CurrentpageIndex, strWhere, Order, tableName).Tables[0];
+            this.repeaterPolitical.DataSource = anpBll.GetListAllPage(pageSize, CurrentpageIndex, strWhere, Order, tableName).Tables[0];
 
             this.repeaterPolitical.DataBind();
 

@@ -29,7 +29,7 @@ namespace school.Web.Admin
                 {
                     this.lbtitle.Text = "修改关系信息";
                     this.txtstuName.Enabled = true;
-                    BindRelationName();
+                    BindStudentTransaction();
                 }
             }
         }
@@ -45,7 +45,7 @@ namespace school.Web.Admin
                 return -1;
             }
         }
-        private void BindRelationName()
+        private void BindStudentTransaction()
         {
             string strWhere = " stuTransactionID=" + GetParams();
             string tablename = "sh_StudentTransaction";
